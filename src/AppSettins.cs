@@ -74,7 +74,7 @@ namespace iPrayer
                 }
             }
             else
-                configlist = _OpenConfiglist;
+                configlist = new List<ConfigItem>(_OpenConfiglist);
         }
         public override string ToString()
         {

@@ -48,31 +48,28 @@ namespace iPrayer
         { }
 
 
-        public Location(double longitude, double latitude, double timeZone, double height, bool dayLightSaving)
-            : this(longitude, latitude, timeZone, height)
-        {
-
-            _dayLightSaving = dayLightSaving;
-
-        }
-
         /// <summary>
         /// DST is checked before the time zone, since autoSetTimeZone reads _dayLightSaving. The
         /// four-argument path never sets DST by hand, so it is false there unless the auto check
         /// runs.
         /// </summary>
-        public Location(double longitude, double latitude, double timeZone, double height)
+        public Location(double longitude, double latitude, double timeZone, double height, bool dayLightSaving)
         {
             _longitude = longitude;
             _latitude = latitude;
             _timeZone = timeZone;
             _height = height;
+            _dayLightSaving = dayLightSaving;
             // Any auto setting overrides the values passed in.
             if (AppSettings.AutoCheckDayLightSaving)
             autoSetDLS();
             if (AppSettings.AutoGetTimeZone)
             autoSetTimeZone();
         }
+
+        public Location(double longitude, double latitude, double timeZone, double height)
+            : this(longitude, latitude, timeZone, height, false)
+        { }
 
         /// <summary>
         /// Reads the current UTC offset text "hh:mm:ss"; the minute part takes the hour's sign, so

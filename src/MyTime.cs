@@ -35,15 +35,11 @@ namespace iPrayer
         /// </summary>
         public MyTime(double hour)
         {
-            _hour = (int)hour;
-            hour = hour - _hour;
-            hour = hour * 60;
-
-            _minute = (int)hour;
-            hour = hour - _minute;
-            hour = hour * 60;
-
-            _second = (int)hour;
+            // Truncated once, in whole seconds, so that 12.1 is not cut down to 12:05:59.
+            int seconds = (int)(hour * 3600);
+            _hour = seconds / 3600;
+            _minute = seconds / 60 % 60;
+            _second = seconds % 60;
         }
 
         public MyTime(int second, int minute, int hour)
