@@ -1,5 +1,6 @@
 using System.Configuration;
 using System.Collections.Generic;
+using System.Globalization;
 using System;
 namespace iPrayer
 {
@@ -36,10 +37,10 @@ namespace iPrayer
             loadSettings();
             // double.Parse throws when a key is absent, because lookup then returns an empty
             // string.
-            Long = double.Parse(getConfigSetting("Long"));
-            Lat = double.Parse(getConfigSetting("Lat"));
-            TimeZone = double.Parse(getConfigSetting("TimeZone"));
-            Height = double.Parse(getConfigSetting("Height"));
+            Long = double.Parse(getConfigSetting("Long"), CultureInfo.InvariantCulture);
+            Lat = double.Parse(getConfigSetting("Lat"), CultureInfo.InvariantCulture);
+            TimeZone = double.Parse(getConfigSetting("TimeZone"), CultureInfo.InvariantCulture);
+            Height = double.Parse(getConfigSetting("Height"), CultureInfo.InvariantCulture);
             LocationName = getConfigSetting("LocationName");
             // Only the exact text "1" counts as true.
             DayLightSaving = getConfigSetting("DayLightSaving") == "1";

@@ -77,7 +77,7 @@ namespace iPrayer
         /// <summary>
         /// Zero counts as negative here.
         /// </summary>
-        public int sign(int num)
+        public int sign(double num)
         {
             if (num > 0)
                 return (1);

@@ -53,7 +53,7 @@ namespace iPrayer
             // Hour angle of sunrise and sunset at -0.833 degrees, lowered further by height. The
             // sign() factors keep Sqrt's argument non-negative. Acos returns NaN when the sun
             // never reaches this altitude.
-            _u = ((180 / Math.PI) * Math.Acos((Math.Sin((-0.833 - 0.0347 * sign((int)height) * Math.Sqrt(height * sign((int)height))) * Math.PI / 180) - (Math.Sin(solarDecenDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDecenDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Magrib and sunrise
+            _u = ((180 / Math.PI) * Math.Acos((Math.Sin((-0.833 - 0.0347 * sign(height) * Math.Sqrt(height * sign(height))) * Math.PI / 180) - (Math.Sin(solarDecenDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDecenDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Magrib and sunrise
 
             _vd = ((180 / Math.PI) * Math.Acos(((-1) * Math.Sin((gd) * Math.PI / 180) - (Math.Sin(solarDecenDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDecenDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Vd
 

@@ -12,7 +12,7 @@ namespace iPrayer
         /// Zero counts as -1. Height 0 still gives a zero correction, and a negative height still
         /// gives a non-negative square root argument.
         /// </summary>
-        public static int sign(int num)
+        public static int sign(double num)
         {
             return num > 0 ? 1 : -1;
         }
@@ -58,7 +58,7 @@ namespace iPrayer
             // 3.8197186342054885 is 12/π, which turns an hour angle in radians into hours (15
             // degrees per hour). Math.Acos gives NaN when the sun never reaches the angle that
             // day, for example at high latitudes.
-            angle_difference_sunrise = 3.8197186342054885 * Math.Acos(((Math.Sin((-0.8330 - 0.0347 * sign((int)height) * Math.Sqrt((height * sign((int)height)))) * (Math.PI / 180)) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180))));
+            angle_difference_sunrise = 3.8197186342054885 * Math.Acos(((Math.Sin((-0.8330 - 0.0347 * sign(height) * Math.Sqrt((height * sign(height)))) * (Math.PI / 180)) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180))));
 
             angle_difference_asr = (3.8197186342054885 * Math.Acos(((-1 * Math.Sin(gd * (Math.PI / 180)) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180)))));
 

@@ -49,6 +49,9 @@ namespace iPrayer.Tests
             Assert.Equal(Makkah, Texts(PrayerTimes.calculatePrayerTimes(39.8262, 21.4225, 3, 277, 19, 19, Day)));
             Assert.Equal(Makkah, new string[] { PrayerTimes.FajrTime, PrayerTimes.SunriseTime, PrayerTimes.ThuhrTime, PrayerTimes.AsrTime, PrayerTimes.MagribTime, PrayerTimes.IshaTime });
             Assert.Equal(Makkah, Texts(PrayerTimes.ActivePrayerTimes));
+
+            // At half a metre, sunrise and Magrib come seconds before and after those at sea level.
+            Assert.Equal(new string[] { "5:06 A", "6:24 A", "12:28 P", "3:53 P", "6:32 P", "7:50 P" }, Texts(PrayerTimes.calculatePrayerTimes(39.8262, 21.4225, 3, 0.5, 19, 19, Day)));
         }
 
         [Fact]

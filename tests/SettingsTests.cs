@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using Xunit;
 
 // AppSettings holds static state, so no two tests may run at once.
@@ -42,6 +44,19 @@ namespace iPrayer.Tests
             Assert.Equal("Makkah", AppSettings.LocationName);
             Assert.Equal(21.4225, AppSettings.Lat);
             Assert.Contains("CalcMethod=uaiq\r\n", settings.ToString());
+
+            // The app config writes its numbers with a dot, whatever the machine's culture.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                new AppSettings(new List<ConfigItem>());
+                Assert.Equal(21.4225, AppSettings.Lat);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
