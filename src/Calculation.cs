@@ -89,12 +89,12 @@ namespace iPrayer
 
         public virtual MyTime[] performCalculation(Location location, CalculationMethod calcMethod, MyDate day)
         {
-            return performCalculation(location.Longitude, location.Latitude, location.TimeZone, location.Height, calcMethod.AngleFajr, calcMethod.AngleIsha, day, location.DayLightSavig);
+            return performCalculation(location.Longitude, location.Latitude, location.TimeZone, location.Height, calcMethod.AngleFajr, calcMethod.AngleIsha, day, location.DayLightSaving);
         }
 
         public virtual MyTime[] performCalculation(Location location, double gd, double gn, MyDate day)
         {
-            return performCalculation(location.Longitude, location.Latitude, location.TimeZone, location.Height, gd, gn, day, location.DayLightSavig);
+            return performCalculation(location.Longitude, location.Latitude, location.TimeZone, location.Height, gd, gn, day, location.DayLightSaving);
         }
 
         /// <summary>

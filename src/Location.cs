@@ -11,7 +11,7 @@ namespace iPrayer
         double _timeZone;
         double _height;
         bool _dayLightSaving;
-        public bool DayLightSavig { get { return _dayLightSaving; } set { _dayLightSaving = value; } }
+        public bool DayLightSaving { get { return _dayLightSaving; } set { _dayLightSaving = value; } }
 
         public double Height
         {

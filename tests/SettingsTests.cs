@@ -106,7 +106,7 @@ namespace iPrayer.Tests
             Assert.Equal(21.4225, location.Latitude);
             Assert.Equal(3, location.TimeZone);
             Assert.Equal(277, location.Height);
-            Assert.True(location.DayLightSavig);
+            Assert.True(location.DayLightSaving);
         }
 
         [Fact]
@@ -118,7 +118,7 @@ namespace iPrayer.Tests
             Settings.Load("AutoGetTimeZone=1", "AutoCheckDayLightSaving=1", "TimeZone=12", "DayLightSaving=" + (machineDst ? "0" : "1"));
 
             Location location = new Location();
-            Assert.Equal(machineDst, location.DayLightSavig);
+            Assert.Equal(machineDst, location.DayLightSaving);
             Assert.Equal(standardZone, location.TimeZone);
         }
     }
