@@ -33,7 +33,7 @@ namespace iPrayer
         {
             MyTime[] retval = new MyTime[6];
 
-            double declination, equation, gmtdiff, noon, angle, max_diff, angle_difference_sunrise, angle_difference_asr, angle_difference_maghrib;
+            double declination, equation, gmtdiff, noon, angle_difference_asr, angle_difference_sunrise, angle_difference_fajr, angle_difference_isha;
             int method = 1;
 
 
@@ -49,8 +49,6 @@ namespace iPrayer
 
             gmtdiff = 15 * timeZone;
 
-            angle = 18;
-
             // Solar noon in local clock hours. For example, timeZone 3 and longitude 45 give 12
             // minus equation/60.
             noon = ((12 + (gmtdiff - longitude) / 15) - equation / 60);
@@ -60,21 +58,21 @@ namespace iPrayer
             // day, for example at high latitudes.
             angle_difference_sunrise = 3.8197186342054885 * Math.Acos(((Math.Sin((-0.8330 - 0.0347 * sign(height) * Math.Sqrt((height * sign(height)))) * (Math.PI / 180)) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180))));
 
-            angle_difference_asr = (3.8197186342054885 * Math.Acos(((-1 * Math.Sin(gd * (Math.PI / 180)) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180)))));
+            angle_difference_fajr = (3.8197186342054885 * Math.Acos(((-1 * Math.Sin(gd * (Math.PI / 180)) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180)))));
 
-            angle_difference_maghrib = 3.8197186342054885 * Math.Acos(((-1 * Math.Sin(gn * (Math.PI / 180)) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180))));
+            angle_difference_isha = 3.8197186342054885 * Math.Acos(((-1 * Math.Sin(gn * (Math.PI / 180)) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180))));
 
             // method 1 is a shadow length equal to the object's height plus its noon shadow.
-            max_diff = 3.8197186342054885 * Math.Acos(((Math.Sin(Math.Atan(1 / (method + Math.Tan((Math.Abs(latitude - declination) * Math.PI) / 180)))) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180))));
+            angle_difference_asr = 3.8197186342054885 * Math.Acos(((Math.Sin(Math.Atan(1 / (method + Math.Tan((Math.Abs(latitude - declination) * Math.PI) / 180)))) - Math.Sin(((declination) * Math.PI) / 180) * Math.Sin((latitude * Math.PI) / 180)) / (Math.Cos(((declination) * Math.PI) / 180) * Math.Cos((latitude * Math.PI) / 180))));
 
             // The index order is Fajr, Sunrise, Thuhr, Asr, Maghrib, Isha. The string fields below
             // depend on it.
-            retval[0] = new MyTime(noon - angle_difference_asr);
+            retval[0] = new MyTime(noon - angle_difference_fajr);
             retval[1] = new MyTime(noon - angle_difference_sunrise);
             retval[2] = new MyTime(noon );
-            retval[3] = new MyTime(noon + max_diff);
+            retval[3] = new MyTime(noon + angle_difference_asr);
             retval[4] = new MyTime(noon + angle_difference_sunrise);
-            retval[5] = new MyTime(noon + angle_difference_maghrib);
+            retval[5] = new MyTime(noon + angle_difference_isha);
 
             ActivePrayerTimes = retval;
             FajrTime = retval[0].toString();
