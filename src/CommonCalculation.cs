@@ -21,7 +21,7 @@ namespace iPrayer
         /// </summary>
         public override MyTime[] performCalculation(double longitude, double latitude, double timeZone, double height, double gd, double gn, MyDate day, bool dls)
         {
-            double solarDecenDeg;
+            double solarDeclinationDeg;
 
             int j; //number of the day
             double shadMod;
@@ -39,7 +39,7 @@ namespace iPrayer
 
 
             // Series for solar declination in radians, turned into degrees.
-            solarDecenDeg = (0.006918 - (0.399912 * Math.Cos(teta)) + (0.070257 * Math.Sin(teta)) - (0.006758 * Math.Cos(2 * teta)) + (0.000907 * Math.Sin(2 * teta)) - (0.002697 * Math.Cos(3 * teta)) + (0.00148 * Math.Sin(3 * teta))) * (180 / Math.PI);
+            solarDeclinationDeg = (0.006918 - (0.399912 * Math.Cos(teta)) + (0.070257 * Math.Sin(teta)) - (0.006758 * Math.Cos(2 * teta)) + (0.000907 * Math.Sin(2 * teta)) - (0.002697 * Math.Cos(3 * teta)) + (0.00148 * Math.Sin(3 * teta))) * (180 / Math.PI);
 
             // Equation of time in minutes; 229.18 converts the series result into minutes.
             e = (0.000075 + 0.001868 * Math.Cos(teta) - 0.032077 * Math.Sin(teta) - 0.014615 * Math.Cos(2 * teta) - 0.040849 * Math.Sin(2 * teta)) * 229.18;      //equation of time 
@@ -53,14 +53,14 @@ namespace iPrayer
             // Hour angle of sunrise and sunset at -0.833 degrees, lowered further by height. The
             // sign() factors keep Sqrt's argument non-negative. Acos returns NaN when the sun
             // never reaches this altitude.
-            _u = ((180 / Math.PI) * Math.Acos((Math.Sin((-0.833 - 0.0347 * sign(height) * Math.Sqrt(height * sign(height))) * Math.PI / 180) - (Math.Sin(solarDecenDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDecenDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Magrib and sunrise
+            _u = ((180 / Math.PI) * Math.Acos((Math.Sin((-0.833 - 0.0347 * sign(height) * Math.Sqrt(height * sign(height))) * Math.PI / 180) - (Math.Sin(solarDeclinationDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDeclinationDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Magrib and sunrise
 
-            _vd = ((180 / Math.PI) * Math.Acos(((-1) * Math.Sin((gd) * Math.PI / 180) - (Math.Sin(solarDecenDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDecenDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Vd
+            _vd = ((180 / Math.PI) * Math.Acos(((-1) * Math.Sin((gd) * Math.PI / 180) - (Math.Sin(solarDeclinationDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDeclinationDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Vd
 
-            _vn = ((180 / Math.PI) * Math.Acos(((-1) * Math.Sin((gn) * Math.PI / 180) - (Math.Sin(solarDecenDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDecenDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Isha
+            _vn = ((180 / Math.PI) * Math.Acos(((-1) * Math.Sin((gn) * Math.PI / 180) - (Math.Sin(solarDeclinationDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDeclinationDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Isha
 
             _w = ((180 / Math.PI) * Math.Acos(
-                (Math.Sin(Math.Atan(1 / (shadMod + Math.Tan((Math.Abs(latitude - solarDecenDeg) * Math.PI / 180))))) - (Math.Sin(solarDecenDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDecenDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Asr
+                (Math.Sin(Math.Atan(1 / (shadMod + Math.Tan((Math.Abs(latitude - solarDeclinationDeg) * Math.PI / 180))))) - (Math.Sin(solarDeclinationDeg * Math.PI / 180) * Math.Sin(latitude * Math.PI / 180))) / (Math.Cos(solarDeclinationDeg * Math.PI / 180) * Math.Cos(latitude * Math.PI / 180)))) / 15;      //Asr
 
             setPrayerTimes();
 
