@@ -34,8 +34,8 @@ namespace iPrayer
         /// <summary>
         /// Copies the four colours of another theme.
         /// </summary>
-        public Theme(Theme thisThem)
-            : this(thisThem._labelBackgroundColor, thisThem._labelForeColor, thisThem._textBackgroundColor, thisThem._textForeColor)
+        public Theme(Theme theme)
+            : this(theme._labelBackgroundColor, theme._labelForeColor, theme._textBackgroundColor, theme._textForeColor)
         { }
 
         public Theme(Color lblBG, Color lblFC, Color txtBG, Color txtFC)
